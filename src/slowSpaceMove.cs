@@ -20,8 +20,7 @@ public class slowSpaceMove : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Holds only this frame's increment, not a running total.
-        totalRotation = (Time.deltaTime * rotationSpeed);
+        totalRotation += (Time.deltaTime * rotationSpeed);
         //"starsystem" is going to be our main parent object that holds all our galaxy things
         starSystemTransform.Rotate(0, 0, (Time.deltaTime * rotationSpeed));
         time = Time.deltaTime;
