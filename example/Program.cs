@@ -65,17 +65,18 @@ GameObject onPlanet = null;
 // As in the engine, the trigger messages come after the physics step, before the frame's Update.
 void Arrive(GameObject target)
 {
+    GameObject planet = PlanetOf(target.name);
     if (inTrigger != null)
     {
         Trigger("OnTriggerExit", inTrigger);
     }
-    if (PlanetOf(target.name) != onPlanet)
+    if (planet != onPlanet)
     {
         if (onPlanet != null)
         {
             Trigger("OnTriggerExit", onPlanet);
         }
-        onPlanet = PlanetOf(target.name);
+        onPlanet = planet;
         Trigger("OnTriggerEnter", onPlanet);
     }
     Trigger("OnTriggerEnter", target);
